@@ -103,6 +103,17 @@ namespace StModule.Core
     {
         private readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         /// <summary>
+        /// 从当前程序域已加载的程序集中登记TModule的所有非抽象派生类，以类名为模块名称
+        /// </summary>
+        public ModuleEnum()
+        {
+            foreach (var type in AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
+                .Where(t => t.IsClass && !t.IsAbstract && typeof(TModule).IsAssignableFrom(t)))
+            {
+                types[type.Name] = type;
+            }
+        }
+        /// <summary>
         /// 模块名称列表
         /// </summary>
         public List<string> Names
