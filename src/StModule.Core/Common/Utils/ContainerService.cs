@@ -75,11 +75,11 @@ namespace StModule.Core
             {
                 if (service.Value.AutowiredType == null)
                 {
-                    container.Register(service.Key, null, false, service.Value.LifeStyle);
+                    container.Register(service.Key, service.Value.Key, false, service.Value.LifeStyle);
                 }
                 else
                 {
-                    container.Register(service.Key, service.Value.AutowiredType, service.Value.Key, false, service.Value.LifeStyle);
+                    container.Register(service.Value.AutowiredType, service.Key, service.Value.Key, false, service.Value.LifeStyle);
                 }
             }
         }
