@@ -75,9 +75,9 @@ namespace StModule.Core
             //执行前状态
             var args = new CommandEventArgs()
             {
-                AfterState = State,
+                BeforeState = State,
                 ExecutingState = GetExecutingState(command),
-                BeforeState = GetExecutedState(command),
+                AfterState = GetExecutedState(command),
                 Command = command
             };
             Task.Factory.StartNew(() =>
@@ -92,7 +92,7 @@ namespace StModule.Core
             }).ContinueWith(task =>
             {
                 //复位状态
-                return SetState(task.Result ? args.BeforeState : args.AfterState);
+                return SetState(task.Result ? args.AfterState : args.BeforeState);
             }).Wait();
         }
         /// <summary>
