@@ -12,5 +12,11 @@ namespace StModule.Core.Tests
             Assert.Equal(new Role(1, "Operator", "d", "a"), new Role(2, "OPERATOR", "e", "b"));
             Assert.NotEqual(new Role(1, "Operator", "d", "a"), new Role(1, "Engineer", "d", "a"));
         }
+
+        [Fact]
+        public void MD5Encrypt32GivesAll32Digits()
+        {
+            Assert.Equal("21232F297A57A5A743894A0E4A801FC3", User.MD5Encrypt32("admin"));
+        }
     }
 }

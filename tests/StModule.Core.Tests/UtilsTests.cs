@@ -46,5 +46,12 @@ namespace StModule.Core.Tests
             Assert.Throws<ArgumentNullException>(() => ((string)null).IsIn("a"));
             Assert.Throws<ArgumentNullException>(() => "a".IsInIgnoreCase(null));
         }
+
+        [Fact]
+        public void LogEventPrintsItsPartsAndTheExceptionType()
+        {
+            var logEvent = new LogEvent(new DateTime(2026, 1, 2, 3, 4, 5), LogLevel.Error, "t", "tg", "u", "msg", new ArgumentNullException());
+            Assert.Equal("2026-01-02 03:04:05.000 [Error][t][tg][u][ArgumentNullException]msg", logEvent.ToString());
+        }
     }
 }

@@ -67,7 +67,7 @@ namespace StModule.Core
 
             if (this.Exception != null)
             {
-                sb.Append($"[{typeof(Exception).Name}]");
+                sb.Append($"[{this.Exception.GetType().Name}]");
             }
 
             sb.Append(this.Message);

@@ -49,7 +49,7 @@ namespace StModule.Core
 
             byte[] bytes = md5.ComputeHash(Encoding.UTF8.GetBytes(password));
             StringBuilder sBuilder = new StringBuilder();
-            bytes.ToList().ConvertAll(x => x.ToString("X")).ForEach(x => sBuilder.Append(x));
+            bytes.ToList().ConvertAll(x => x.ToString("X2")).ForEach(x => sBuilder.Append(x));
             return sBuilder.ToString();
         }
 
