@@ -23,6 +23,7 @@ namespace StModule.Core.Tests
             Assert.Equal(3, back.X);
             Assert.Equal("a", back.Name);
             Assert.Null("not json".FromJson<Point>());
+            Assert.IsNotType<Point>("{\"$type\":\"StModule.Core.Tests.UtilsTests+Point, StModule.Core.Tests\",\"X\":3}".FromJson<object>());
         }
 
         [Fact]

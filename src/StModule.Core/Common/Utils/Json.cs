@@ -40,7 +40,7 @@ namespace System
             {
                 return JsonConvert.DeserializeObject<T>(input, new JsonSerializerSettings
                 {
-                    TypeNameHandling = TypeNameHandling.All
+                    TypeNameHandling = TypeNameHandling.None
                 });
             }
             catch

@@ -45,7 +45,7 @@ namespace StModule.Core
 
         public override int GetHashCode()
         {
-            return this.Name.GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Name);
         }
 
         public override string ToString()
