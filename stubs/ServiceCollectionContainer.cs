@@ -20,13 +20,13 @@ namespace StModule.Core
         public void Register(Type serviceType, Type implementationType, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
             => Add(new ServiceDescriptor(serviceType, key, implementationType, Lifetime(life)), key, createInstanceImmediately);
 
-        public void Register<TServicec>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
-            where TServicec : class
-            => Register(typeof(TServicec), key, createInstanceImmediately, life);
+        public void Register<TService>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
+            where TService : class
+            => Register(typeof(TService), key, createInstanceImmediately, life);
 
-        public void Register<TServicec>(Func<TServicec> factory, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
-            where TServicec : class
-            => Add(new ServiceDescriptor(typeof(TServicec), key, (serviceProvider, serviceKey) => factory(), Lifetime(life)), key, createInstanceImmediately);
+        public void Register<TService>(Func<TService> factory, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
+            where TService : class
+            => Add(new ServiceDescriptor(typeof(TService), key, (serviceProvider, serviceKey) => factory(), Lifetime(life)), key, createInstanceImmediately);
 
         public void Register<TService, TImplementerConcrete>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
             where TService : class

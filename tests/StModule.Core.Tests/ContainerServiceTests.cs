@@ -28,9 +28,9 @@ namespace StModule.Core.Tests
             => Registrations.Add((serviceType, null, key, life));
         public void Register(Type serviceType, Type implementationType, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
             => Registrations.Add((serviceType, implementationType, key, life));
-        public void Register<TServicec>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton) where TServicec : class
+        public void Register<TService>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton) where TService : class
             => throw new NotSupportedException();
-        public void Register<TServicec>(Func<TServicec> factory, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton) where TServicec : class
+        public void Register<TService>(Func<TService> factory, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton) where TService : class
             => throw new NotSupportedException();
         public void Register<TService, TImplementerConcrete>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton) where TService : class where TImplementerConcrete : class, TService
             => throw new NotSupportedException();

@@ -44,8 +44,8 @@ namespace StModule.Core
         /// <param name="key"></param>
         /// <param name="createInstanceImmediately"></param>
         /// <param name="life"></param>
-        void Register<TServicec>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
-            where TServicec : class;
+        void Register<TService>(string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
+            where TService : class;
         /// <summary>
         /// 注入服务，生成实体
         /// </summary>
@@ -53,8 +53,8 @@ namespace StModule.Core
         /// <param name="key"></param>
         /// <param name="createInstanceImmediately"></param>
         /// <param name="life"></param>
-        void Register<TServicec>(Func<TServicec> factory, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
-            where TServicec : class;
+        void Register<TService>(Func<TService> factory, string key = null, bool createInstanceImmediately = false, LifeStyle life = LifeStyle.Singleton)
+            where TService : class;
         /// <summary>
         /// 注入服务，生成实体
         /// </summary>
