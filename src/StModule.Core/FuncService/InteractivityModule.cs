@@ -159,8 +159,7 @@ namespace StModule.Core.FuncModule
         {
             get
             {
-                var index = -1;
-                index = Inputs.FindIndex(data => name.EqualsIgnoreCase(data.Name));
+                var index = Inputs.FindIndex(data => name.EqualsIgnoreCase(data.Name));
                 if (index >= 0)
                 {
                     return Inputs[index];
@@ -189,8 +188,7 @@ namespace StModule.Core.FuncModule
         {
             get
             {
-                var location = -1;
-                location = Inputs.FindIndex(data => data.Index == index && data.SubIndex == subIndex);
+                var location = Inputs.FindIndex(data => data.Index == index && data.SubIndex == subIndex);
                 if (location >= 0)
                 {
                     return Inputs[location];

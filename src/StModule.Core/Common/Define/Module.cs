@@ -120,10 +120,7 @@ namespace StModule.Core
         {
             get
             {
-                var keys = types.Keys;
-                var list = new List<string>(keys.Count);
-                list.AddRange(keys);
-                return list;
+                return new List<string>(types.Keys);
             }
         }
         /// <summary>

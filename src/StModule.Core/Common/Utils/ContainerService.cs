@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
@@ -66,7 +67,7 @@ namespace StModule.Core
         /// </summary>
         /// <param name="container"></param>
         /// <param name="assemblies"></param>
-        public static void AutoRegisterServices(this IContainer container, System.Collections.Generic.IEnumerable<Assembly> assemblies)
+        public static void AutoRegisterServices(this IContainer container, IEnumerable<Assembly> assemblies)
         {
             var services = assemblies.SelectMany(a => a.GetExportedTypes())
                 .Where(t => t.GetCustomAttribute<Autowired>() != null)
